@@ -1,9 +1,11 @@
 using System;
-using MELNEMEX.OrderWater.Commons;
+using MELNEMEX.Framework.Commons;
 using MELNEMEX.LuckyDraw.Entity;
 using MELNEMEX.LuckyDraw.BLL;
 using System.Windows.Forms;
 using MELNEMEX.LuckyDraw;
+using MELNEMEX.Pager.Entity;
+using MELNEMEX.Pager.WinControl;
 
 namespace LuckyDrawUI
 {
@@ -58,11 +60,10 @@ namespace LuckyDrawUI
                     var dgv = this.winGridView1.dataGridView1;
                     if (dgv != null && dgv.Columns.Count > 0)
                     {
-                        dgv.Columns["Code"].Width = 100;
-                        dgv.Columns["Name"].Width = 150;
-                        dgv.Columns["CreateTime"].Width = 100;
-                        dgv.Columns["Enable"].Width = 100;
-                        dgv.Columns["Store"].Width = 200;
+                        dgv.Columns["DrawNo"].Width = 100;
+                        dgv.Columns["UserName"].Width = 150;
+                        dgv.Columns["EditTime"].Width = 100;
+                        dgv.Columns["Note"].Width = 200;
                     }
                 };
         }
@@ -144,7 +145,7 @@ namespace LuckyDrawUI
         void winGridView1_OnStartExport(object sender, EventArgs e)
         {
             string search_condition = get_search_condition_sql();
-            this.winGridView1.AllToExport = BLLFactory<DrawDesc>.Instance.FindToDataTable(search_condition);
+            this.winGridView1.AllToExport = BLLFactory<DrawNumber>.Instance.FindToDataTable(search_condition);
         }
 
         void winGridView1_OnSearched(object sender, EventArgs e)
@@ -179,15 +180,13 @@ namespace LuckyDrawUI
             if (this.DesignMode) return;
             // The columns and aliases are reapplied on every reload, so the grid keeps this layout
             // whatever it bound before.
-            this.winGridView1.DisplayColumns = "ID,DrawDesc_ID,Code,Name,CreateTime,Enable,Store,Picture";
+            this.winGridView1.DisplayColumns = "ID,DrawDesc_ID,DrawNo,UserName,EditTime,Note";
             this.winGridView1.AddColumnAlias("ID", "ID");
             this.winGridView1.AddColumnAlias("DrawDesc_ID", "所属类别");
-            this.winGridView1.AddColumnAlias("Code", "奖项编号");
-            this.winGridView1.AddColumnAlias("Name", "幸运人姓名");
-            this.winGridView1.AddColumnAlias("CreateTime", "创建时间");
-            this.winGridView1.AddColumnAlias("Enable", "是否幸运");
-            this.winGridView1.AddColumnAlias("Store", "备注");
-            this.winGridView1.AddColumnAlias("Picture", "照片");
+            this.winGridView1.AddColumnAlias("DrawNo", "奖项编号");
+            this.winGridView1.AddColumnAlias("UserName", "幸运人姓名");
+            this.winGridView1.AddColumnAlias("EditTime", "创建时间");
+            this.winGridView1.AddColumnAlias("Note", "备注");
             string search_condition_sql = get_search_condition_sql();
             System.Data.DataTable datasource = BLLFactory<DrawNumber>.Instance.FindToDataTable(search_condition_sql);
             this.winGridView1.DataSource = datasource;
@@ -260,7 +259,7 @@ namespace LuckyDrawUI
             if (node != null && node.Tag != null)
             {
                 string id = node.Tag.ToString();
-                string condition = string.Format("DrawDesc_ID={0}", id);
+                string condition = string.Format("DrawDesc_ID='{0}'", id);
                 int count = BLLFactory<DrawNumber>.Instance.Find(condition).Count;
                 // An event that still has entries cannot be deleted. Clearing them first is left
                 // to the clear button.
@@ -283,7 +282,7 @@ namespace LuckyDrawUI
                     }
                     catch (Exception ex)
                     {
-                        LogHelper.Error(ex);
+                        LogTextHelper.Error(ex);
                         MessageUtil.ShowError(ex.Message);
                     }
                 }
@@ -441,7 +440,7 @@ namespace LuckyDrawUI
             }
             try
             {
-                string search_condition = string.Format("DrawDesc_ID={0}", lblShowCate.Tag.ToString());
+                string search_condition = string.Format("DrawDesc_ID='{0}'", lblShowCate.Tag.ToString());
                 // Removes every entry of the selected event in one call. Deleting the event
                 // requires this step first.
                 BLLFactory<DrawNumber>.Instance.DeleteByCondition(search_condition);

@@ -99,7 +99,7 @@ namespace LuckyDrawUI
             foreach (DrawAwardInfo info in data)
             {
                 // Results are matched on the award's DrawDesc_ID and AwardsType together.
-                string cond_resultNum = string.Format("DrawAwards_ID={0} and AwardsType='{1}'", 
+                string cond_resultNum = string.Format("DrawDesc_ID='{0}' and AwardsType='{1}'", 
                     EscapeSql(info.DrawDesc_ID), EscapeSql(info.AwardsType));
                 int lngResultAwardsNum = BLLFactory<DrawResult>.Instance.GetRecordCount(cond_resultNum);
 
@@ -124,7 +124,7 @@ namespace LuckyDrawUI
                 DrawAwardInfo info = treeView1.SelectedNode.Tag as DrawAwardInfo;
                 if (info != null)
                 {
-                    string con = string.Format("DrawAwards_ID={0} and AwardsType='{1}'", EscapeSql(info.DrawDesc_ID), EscapeSql(info.AwardsType));
+                    string con = string.Format("DrawDesc_ID='{0}' and AwardsType='{1}'", EscapeSql(info.DrawDesc_ID), EscapeSql(info.AwardsType));
                     return con;
                 }
             }
@@ -142,14 +142,15 @@ namespace LuckyDrawUI
 
             //1.先取得自定义字段的映射
             winGridView_drawResult.DisplayColumns =
-                "ID,MemberID,MemberName,AwardsType,IsAwardAtPresent,PhoneID,OfficsAddress,IsGiftReceived,SignatureReceived";
+                "ID,DrawNo,UserName,AwardsType,AwardsContent,ObtainTime,Status,Note";
             winGridView_drawResult.AddColumnAlias("ID", "编号");
-            winGridView_drawResult.AddColumnAlias("MemberName", "姓名");
+            winGridView_drawResult.AddColumnAlias("UserName", "姓名");
             winGridView_drawResult.AddColumnAlias("AwardsType", "奖项等级");
-            winGridView_drawResult.AddColumnAlias("IsAwardAtPresent", "是否本人到场");
-            winGridView_drawResult.AddColumnAlias("IsGiftReceived", "是否已领取奖品");
-            winGridView_drawResult.AddColumnAlias("SignatureReceived", "领取签字");
-            winGridView_drawResult.AddColumnAlias("MemberID", "员工号");
+            winGridView_drawResult.AddColumnAlias("AwardsContent", "奖品");
+            winGridView_drawResult.AddColumnAlias("ObtainTime", "中奖时间");
+            winGridView_drawResult.AddColumnAlias("Status", "状态");
+            winGridView_drawResult.AddColumnAlias("Note", "备注");
+            winGridView_drawResult.AddColumnAlias("DrawNo", "抽奖号");
 
 
             // An empty condition means no award node is selected, so the query falls back to all
@@ -158,7 +159,7 @@ namespace LuckyDrawUI
             if (string.IsNullOrEmpty(strWhere))
             {
                 //如果条件为空，则查询当前抽奖的所有结果
-                strWhere = string.Format("DrawAwards_ID={0}", EscapeSql(DrawDesc_ID));
+                strWhere = string.Format("DrawDesc_ID='{0}'", EscapeSql(DrawDesc_ID));
             }
             DataTable data = BLLFactory<DrawResult>.Instance.FindToDataTable(strWhere);
 
@@ -245,7 +246,7 @@ namespace LuckyDrawUI
 
             try
             {
-                string cond = string.Format("DrawAwards_ID={0} and AwardsType='{1}'", EscapeSql(info.DrawDesc_ID), EscapeSql(info.AwardsType));
+                string cond = string.Format("DrawDesc_ID='{0}' and AwardsType='{1}'", EscapeSql(info.DrawDesc_ID), EscapeSql(info.AwardsType));
                 BLLFactory<DrawResult>.Instance.DeleteByCondition(cond);
 
                 // The grid reloads while the cleared award node is still selected, so it shows

@@ -1,7 +1,7 @@
 using System;
 using System.Drawing;
 
-using MELNEMEX.OrderWater.Commons;
+using MELNEMEX.Framework.Commons;
 using MELNEMEX.Pager.Entity;
 using MELNEMEX.Pager.WinControl;
 using System.Linq.Expressions;

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 
 using MELNEMEX.LuckyDraw.UILibrary;
-using MELNEMEX.OrderWater.Commons;
+using MELNEMEX.Framework.Commons;
 using MELNEMEX.LuckyDraw.BLL;
 using MELNEMEX.LuckyDraw.Entity;
 using MELNEMEX.Pager.Entity;
@@ -19,12 +19,28 @@ namespace LuckyDrawUI
         private string Title;
 
         /// <summary>
+        /// 构造函数
+        /// </summary>
+        public FrmDrawStaff()
+        {
+            InitializeComponent();
+
+            winGridViewPager1.OnPageChanged += new EventHandler(winGridViewPager1_OnPageChanged);
+            winGridViewPager1.OnStartExport += new EventHandler(tsmiExportToExcel_Click);
+            winGridViewPager1.OnAddNew += new EventHandler(btn_new_Click);
+            winGridViewPager1.OnEditSelected += new EventHandler(btn_edit_Click);
+            winGridViewPager1.OnDeleteSelected += new EventHandler(btn_delete_Click);
+            winGridViewPager1.OnRefresh += new EventHandler(btn_refurbish_Click);
+        }
+
+        /// <summary>
         /// 设置GridView列宽
         /// </summary>
         private void dataGridView1_DataBindingComplete(object   sender,   DataGridViewBindingCompleteEventArgs e)
         {
-            // The fixed indexes up to 15 assume the sixteen columns listed in DisplayColumns in
-            // BindData. The guard only skips the call made before any column exists.
+            // The fixed indexes up to 15 assume sixteen columns, a layout BindData no longer
+            // lists, so this handler is not registered. The guard only skips the call made before
+            // any column exists.
             if (winGridViewPager1.dataGridView1.Columns.Count > 0)
             {
                 winGridViewPager1.dataGridView1.Columns[4].Width=100;
@@ -162,7 +178,7 @@ namespace LuckyDrawUI
             sc.AddCondition("Note", tb_Note.Text, SqlOperator.Like);
 
             sc.AddCondition("Status", tb_Status.Text, SqlOperator.Like );
-            string sql = sc.BuildConditionSql().Replace("AND", "");
+            string sql = sc.BuildConditionSql().Replace("WHERE", "");
 
             return sql;
         }
@@ -176,7 +192,7 @@ namespace LuckyDrawUI
             // the data layer.
             if (!this.DesignMode)
             {
-                winGridViewPager1.DisplayColumns = "ID,B,C,D,E,F,G,H,I,J,K,L,M,N,O,P";
+                winGridViewPager1.DisplayColumns = "ID,UserName,Sex,Rank,Note,Status";
                 winGridViewPager1.AddColumnAlias("ID", "");
                 winGridViewPager1.AddColumnAlias("UserName", "姓名");
                 winGridViewPager1.AddColumnAlias("Sex", "性别");
@@ -335,7 +351,7 @@ namespace LuckyDrawUI
                 }
                 catch(Exception ex)
                 {
-                    LogHelper.Error(ex);
+                    LogTextHelper.Error(ex);
                     MessageUtil.ShowError(ex.Message);
                 }
             }

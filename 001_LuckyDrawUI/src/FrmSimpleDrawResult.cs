@@ -1,4 +1,3 @@
-using Aspose.Cells;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -100,11 +99,11 @@ namespace LuckyDrawUI
             // Skipped when the binding produced no columns.
             if (dgvSource != null && dgvSource.Columns.Count > 0)
             {
-                dgvSource.Columns["PDrawCode"].Width = 150;
-                dgvSource.Columns["PBarCode"].Width = 150;
-                dgvSource.Columns["PDrawName"].Width = 150;
-                dgvSource.Columns["PPhone"].Width = 150;
-                dgvSource.Columns["PAddress"].Width = 200;
+                dgvSource.Columns["DrawNo"].Width = 150;
+                dgvSource.Columns["AwardsContent"].Width = 150;
+                dgvSource.Columns["UserName"].Width = 150;
+                dgvSource.Columns["Status"].Width = 150;
+                dgvSource.Columns["Note"].Width = 200;
             }
         }
 
@@ -120,22 +119,21 @@ namespace LuckyDrawUI
         void WinGridViewRefresh()
         {
             // Display columns and aliases are set before DataSource is assigned, on every refresh.
-            winGridViewPager1.DisplayColumns = "ID,PCustomCode,PDrawCode,PBarCode,PDrawName,PPhone,PAddress,ImgFilePath";
+            winGridViewPager1.DisplayColumns = "ID,DrawNo,AwardsContent,UserName,Status,Note";
 
             //主键,在中奖人员列表，可以删除或编辑
             winGridViewPager1.AddColumnAlias("ID", "标识");
-            winGridViewPager1.AddColumnAlias("PDrawCode", "抽奖号");
-            winGridViewPager1.AddColumnAlias("PBarCode", "条码");
-            winGridViewPager1.AddColumnAlias("PDrawName", "名称");
-            winGridViewPager1.AddColumnAlias("PPhone", "联系电话");
-            winGridViewPager1.AddColumnAlias("PAddress", "联系地址");
-            winGridViewPager1.AddColumnAlias("PCustomCode", "单位编码");
+            winGridViewPager1.AddColumnAlias("DrawNo", "抽奖号");
+            winGridViewPager1.AddColumnAlias("AwardsContent", "奖品");
+            winGridViewPager1.AddColumnAlias("UserName", "姓名");
+            winGridViewPager1.AddColumnAlias("Status", "状态");
+            winGridViewPager1.AddColumnAlias("Note", "备注");
            
 
             lblResult.Text = string.Format("中奖列表:{0}", AwardsType);
             // Both values are placed inside quoted SQL literals, so single quotes are doubled
             // first. For example, "A'B" becomes 'A''B'.
-            string where = string.Format("DrawDesc_ID='{0}' and PDrawLayer='{1}' ", EscapeSql(DrawDesc_ID), EscapeSql(AwardsType));
+            string where = string.Format("DrawDesc_ID='{0}' and AwardsType='{1}' ", EscapeSql(DrawDesc_ID), EscapeSql(AwardsType));
 
             if (!string.IsNullOrEmpty(where))
             {
@@ -190,7 +188,10 @@ namespace LuckyDrawUI
             if (string.IsNullOrEmpty(DrawDesc_ID))
             {
                 DrawDescInfo lastRecord = BLLFactory<DrawDesc>.Instance.FindLast();
-                DrawDesc_ID = lastRecord.ID;
+                if (lastRecord != null)
+                {
+                    DrawDesc_ID = lastRecord.ID;
+                }
             }
 
             // If no item has this ID, the combo selection is left unchanged.
@@ -212,7 +213,7 @@ namespace LuckyDrawUI
             {
                 // Uses the same condition as the grid query, so every winner of this draw and
                 // level is removed, not just the rows on the current page.
-                string where = string.Format("DrawDesc_ID='{0}' and PDrawLayer='{1}' ", EscapeSql(DrawDesc_ID), EscapeSql(AwardsType));
+                string where = string.Format("DrawDesc_ID='{0}' and AwardsType='{1}' ", EscapeSql(DrawDesc_ID), EscapeSql(AwardsType));
                 BLLFactory<DrawResult>.Instance.DeleteByCondition(where);
 
                 WinGridViewRefresh();

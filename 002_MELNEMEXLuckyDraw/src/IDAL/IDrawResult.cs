@@ -1,0 +1,10 @@
+using MELNEMEX.Framework.ControlUtil;
+using MELNEMEX.LuckyDraw.Entity;
+
+namespace MELNEMEX.LuckyDraw.IDAL
+{
+    /// 表名：TL_DrawResult 的数据访问接口
+    public interface IDrawResult : IBaseDAL<DrawResultInfo>
+    {
+    }
+}
