@@ -185,6 +185,7 @@ namespace LuckyDrawUI
                 DrawNumberInfo infoEntity = new DrawNumberInfo();
                 // Filled before the check so the duplicate test sees the trimmed number.
                 SaveEntity(infoEntity);//实体赋值
+                infoEntity.EditTime = DateTime.Now;
 
 
                 // The duplicate check is inside the try, so its database errors are logged and

@@ -32,8 +32,8 @@ namespace LuckyDraw.Tests
 
     /// <summary>
     /// Drives forms: every modal window that opens while an action runs goes to the next handler
-    /// given; message boxes are answered (Yes or OK) and their text kept; any other window is
-    /// cancelled, so no test waits on a modal window.
+    /// given, and is cancelled if the handler leaves it open; message boxes are answered (Yes or OK)
+    /// and their text kept; any other window is cancelled, so no test waits on a modal window.
     /// </summary>
     public static class Ui
     {
@@ -42,6 +42,7 @@ namespace LuckyDraw.Tests
             var messages = new List<string>();
             var queue = new Queue<Action<Form>>(handlers);
             var seen = new HashSet<Form>();
+            Exception failure = null;
             using (var timer = new Timer { Interval = 50 })
             {
                 timer.Tick += (s, e) =>
@@ -49,12 +50,24 @@ namespace LuckyDraw.Tests
                     foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
                     {
                         if (!form.Visible || !form.Modal || !seen.Add(form)) continue;
-                        form.BeginInvoke((Action)(() => Answer(form, queue, messages)));
+                        form.BeginInvoke((Action)(() =>
+                        {
+                            try
+                            {
+                                Answer(form, queue, messages);
+                            }
+                            catch (Exception ex)
+                            {
+                                failure = failure ?? ex;
+                            }
+                            if (form.DialogResult == DialogResult.None) form.DialogResult = DialogResult.Cancel;
+                        }));
                     }
                 };
                 timer.Start();
                 action();
             }
+            if (failure != null) throw new InvalidOperationException("A modal window's handler failed", failure);
             return messages;
         }
 
@@ -73,7 +86,6 @@ namespace LuckyDraw.Tests
             else
             {
                 messages.Add(form.Text);
-                form.DialogResult = DialogResult.Cancel;
             }
         }
 
