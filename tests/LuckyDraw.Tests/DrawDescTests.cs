@@ -7,7 +7,6 @@ using MELNEMEX.Framework.Commons;
 using MELNEMEX.LuckyDraw.BLL;
 using MELNEMEX.LuckyDraw.Entity;
 using MELNEMEX.Pager.WinControl;
-using NPOI.HSSF.UserModel;
 using Xunit;
 
 namespace LuckyDraw.Tests
@@ -296,18 +295,11 @@ namespace LuckyDraw.Tests
             Open();
             Select(annual);
             string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".xls");
-            ContextMenuStrip menu = Grid.ContextMenuStrip;
-            menu.Show(Grid, 1, 1);
-            ToolStripItem export = menu.Items.Cast<ToolStripItem>().Single(i => i.Text == "导出Excel(&O)");
-            menu.Close();
-            var seen = Ui.Run(() => export.PerformClick(), Ui.FileDialog(file));
+            var seen = Ui.Run(() => Ui.Menu(Grid, "导出Excel(&O)"), Ui.FileDialog(file));
             Assert.Equal(new[] { "导出成功" }, seen);
-            using (FileStream stream = File.OpenRead(file))
-            {
-                var sheet = new HSSFWorkbook(stream).GetSheetAt(0);
-                int drawNo = sheet.GetRow(0).Cells.FindIndex(c => c.StringCellValue == "DrawNo");
-                Assert.Equal(new[] { "001", "002" }, Enumerable.Range(1, sheet.LastRowNum).Select(r => sheet.GetRow(r).GetCell(drawNo).StringCellValue).OrderBy(s => s));
-            }
+            var rows = Ui.ReadXls(file);
+            int drawNo = Array.IndexOf(rows[0], "DrawNo");
+            Assert.Equal(new[] { "001", "002" }, rows.Skip(1).Select(r => r[drawNo]).OrderBy(n => n));
         }
     }
 }

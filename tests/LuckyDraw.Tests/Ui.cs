@@ -37,6 +37,11 @@ namespace LuckyDraw.Tests
     /// </summary>
     public static class Ui
     {
+        /// <summary>
+        /// The answer to the next Run's Yes/No message boxes.
+        /// </summary>
+        public static DialogResult YesNo = DialogResult.Yes;
+
         public static List<string> Run(Action action, params Action<Form>[] handlers)
         {
             var messages = new List<string>();
@@ -65,7 +70,14 @@ namespace LuckyDraw.Tests
                     }
                 };
                 timer.Start();
-                action();
+                try
+                {
+                    action();
+                }
+                finally
+                {
+                    YesNo = DialogResult.Yes;
+                }
             }
             if (failure != null) throw new InvalidOperationException("A modal window's handler failed", failure);
             return messages;
@@ -77,7 +89,7 @@ namespace LuckyDraw.Tests
             {
                 messages.Add((string)Get(form, "msgbox_text"));
                 bool yesNo = (MessageBoxButtons)Get(form, "msgbox_buttons") == MessageBoxButtons.YesNo;
-                form.DialogResult = yesNo ? DialogResult.Yes : DialogResult.OK;
+                form.DialogResult = yesNo ? YesNo : DialogResult.OK;
             }
             else if (queue.Count > 0)
             {
@@ -131,6 +143,45 @@ namespace LuckyDraw.Tests
         public static void Call(object form, string method, params object[] args)
         {
             form.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(form, args);
+        }
+
+        /// <summary>
+        /// A button inside a control, by its text.
+        /// </summary>
+        public static Button Button(Control parent, string text)
+        {
+            foreach (Control control in parent.Controls)
+            {
+                if (control is Button && control.Text == text) return (Button)control;
+                Button inner = Button(control, text);
+                if (inner != null) return inner;
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// Runs an item of a grid's context menu, as a right-click would offer it.
+        /// </summary>
+        public static void Menu(DataGridView grid, string item)
+        {
+            ContextMenuStrip menu = grid.ContextMenuStrip;
+            menu.Show(grid, 1, 1);
+            ToolStripItem found = menu.Items.Cast<ToolStripItem>().Single(i => i.Text == item);
+            menu.Close();
+            found.PerformClick();
+        }
+
+        /// <summary>
+        /// The rows of the first sheet of an .xls file, the header first.
+        /// </summary>
+        public static List<string[]> ReadXls(string file)
+        {
+            using (FileStream stream = File.OpenRead(file))
+            {
+                NPOI.SS.UserModel.ISheet sheet = new NPOI.HSSF.UserModel.HSSFWorkbook(stream).GetSheetAt(0);
+                return Enumerable.Range(0, sheet.LastRowNum + 1)
+                    .Select(r => sheet.GetRow(r).Cells.Select(c => c.ToString()).ToArray()).ToList();
+            }
         }
 
         public static T Open<T>() where T : Form
