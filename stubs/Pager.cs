@@ -46,7 +46,7 @@ namespace MELNEMEX.Pager.Entity
 
         public string BuildConditionSql()
         {
-            var sql = new StringBuilder(" WHERE (1=1)");
+            var sql = new StringBuilder("WHERE (1=1)");
             foreach (string condition in conditions)
             {
                 sql.Append(" AND ").Append(condition);
