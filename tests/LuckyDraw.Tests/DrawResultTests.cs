@@ -204,7 +204,7 @@ namespace LuckyDraw.Tests
             var map = new ExeConfigurationFileMap { ExeConfigFilename = AppDomain.CurrentDomain.SetupInformation.ConfigurationFile };
             Configuration config = ConfigurationManager.OpenMappedExeConfiguration(map, ConfigurationUserLevel.None);
             config.AppSettings.Settings.Remove("AppTitle");
-            config.Save();
+            config.Save(ConfigurationSaveMode.Full);
             ToolStripItem setTitle = Ui.Get<MenuStrip>(main, "menuStrip1").Items[3];
 
             var seen = Ui.Run(() => setTitle.PerformClick(), f =>
