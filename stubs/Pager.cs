@@ -72,7 +72,6 @@ namespace MELNEMEX.Pager.WinControl
     {
         public DataGridView dataGridView1;
         private readonly Dictionary<string, string> aliases = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
-        private string displayColumns = "";
 
         public event EventHandler OnAddNew;
         public event EventHandler OnEditSelected;
@@ -94,11 +93,7 @@ namespace MELNEMEX.Pager.WinControl
         /// <summary>
         /// 显示的列，逗号分隔；为空时显示全部
         /// </summary>
-        public string DisplayColumns
-        {
-            get { return displayColumns; }
-            set { displayColumns = value ?? ""; ApplyColumns(); }
-        }
+        public string DisplayColumns { get; set; }
 
         public virtual object DataSource
         {
@@ -127,12 +122,11 @@ namespace MELNEMEX.Pager.WinControl
         public void AddColumnAlias(string key, string alias)
         {
             aliases[key] = alias;
-            ApplyColumns();
         }
 
         private void ApplyColumns()
         {
-            var shown = displayColumns.Split(',').Select(c => c.Trim()).Where(c => c.Length > 0).ToList();
+            var shown = (DisplayColumns ?? "").Split(',').Select(c => c.Trim()).Where(c => c.Length > 0).ToList();
             foreach (DataGridViewColumn column in dataGridView1.Columns)
             {
                 column.Visible = shown.Count == 0 || shown.Contains(column.Name, StringComparer.OrdinalIgnoreCase);
