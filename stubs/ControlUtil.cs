@@ -82,6 +82,14 @@ namespace MELNEMEX.Framework.ControlUtil
             return string.Format(" ORDER BY {0} {1}", sortField, descending ? "DESC" : "ASC");
         }
 
+        /// <summary>
+        /// 按条件查询，按排序字段排序
+        /// </summary>
+        private string SelectSql(string condition)
+        {
+            return "SELECT * FROM " + tableName + Where(condition) + OrderBy(isDescending);
+        }
+
         private TResult Run<TResult>(string sql, object[] values, Func<SqliteCommand, TResult> work)
         {
             using (var connection = new SqliteConnection(ConnectionString()))
@@ -168,13 +176,12 @@ namespace MELNEMEX.Framework.ControlUtil
 
         public virtual List<T> Find(string condition)
         {
-            return Query("SELECT * FROM " + tableName + Where(condition) + OrderBy(isDescending));
+            return Query(SelectSql(condition));
         }
 
         public virtual DataTable FindToDataTable(string condition)
         {
-            string sql = "SELECT * FROM " + tableName + Where(condition) + OrderBy(isDescending);
-            return Run(sql, new object[0], c =>
+            return Run(SelectSql(condition), new object[0], c =>
             {
                 var table = new DataTable(tableName);
                 using (IDataReader reader = c.ExecuteReader())
@@ -191,8 +198,7 @@ namespace MELNEMEX.Framework.ControlUtil
         public virtual List<T> FindWithPager(string condition, PagerInfo info)
         {
             info.RecordCount = GetRecordCount(condition);
-            string sql = "SELECT * FROM " + tableName + Where(condition) + OrderBy(isDescending) + " LIMIT @p0 OFFSET @p1";
-            return Query(sql, info.PageSize, (Math.Max(info.CurrentPageIndex, 1) - 1) * info.PageSize);
+            return Query(SelectSql(condition) + " LIMIT @p0 OFFSET @p1", info.PageSize, (Math.Max(info.CurrentPageIndex, 1) - 1) * info.PageSize);
         }
 
         public virtual int GetRecordCount(string condition)
