@@ -59,6 +59,7 @@ namespace LuckyDrawUI
             this.comboBox_drawDate.Name = "comboBox_drawDate";
             this.comboBox_drawDate.Size = new System.Drawing.Size(321, 20);
             this.comboBox_drawDate.TabIndex = 0;
+            this.comboBox_drawDate.SelectedIndexChanged += new System.EventHandler(this.comboBox_drawDate_SelectedIndexChanged);
             // 
             // label_tip
             // 

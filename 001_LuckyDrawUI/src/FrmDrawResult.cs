@@ -223,6 +223,18 @@ namespace LuckyDrawUI
 
 
         /// <summary>
+        /// 选择抽奖
+        /// </summary>
+        private void comboBox_drawDate_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            DrawDesc_ID = CListItem.GetComboBoxValue(comboBox_drawDate);
+            LoadAwardsTree();
+            LoadDrawResults();
+        }
+
+
+
+        /// <summary>
         /// 重置按钮
         /// </summary>
         private void button1_Click(object sender, EventArgs e)

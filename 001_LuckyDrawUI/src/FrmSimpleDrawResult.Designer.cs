@@ -100,6 +100,7 @@ namespace LuckyDrawUI
             this.cboDraw.Name = "cboDraw";
             this.cboDraw.Size = new System.Drawing.Size(321, 20);
             this.cboDraw.TabIndex = 0;
+            this.cboDraw.SelectedIndexChanged += new System.EventHandler(this.cboDraw_SelectedIndexChanged);
             // 
             // btnAddDrawResult
             // 

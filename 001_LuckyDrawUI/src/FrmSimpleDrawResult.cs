@@ -226,6 +226,15 @@ namespace LuckyDrawUI
             }
         }
 
+        /// <summary>
+        /// 选择抽奖
+        /// </summary>
+        private void cboDraw_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            DrawDesc_ID = CListItem.GetComboBoxValue(cboDraw);
+            WinGridViewRefresh();
+        }
+
         private void btnAddDrawResult_Click(object sender, EventArgs e)
         {
             FrmDrawResult frm = new FrmDrawResult();

@@ -80,8 +80,11 @@ namespace LuckyDraw.Tests
             Assert.Equal(new[] { "春节", "年会" }, combo.Items.Cast<CListItem>().Select(i => i.Text));
             Assert.Equal("春节", combo.SelectedItem.ToString());
 
-            var grid = Ui.Get<WinGridView>(OpenWinners("二等奖"), "winGridViewPager1");
+            var screen = OpenWinners("二等奖");
+            var grid = Ui.Get<WinGridView>(screen, "winGridViewPager1");
             Assert.Equal(new[] { "年会-二等奖-1", "年会-二等奖-2" }, Listed(grid));
+            Ui.Get<ComboBox>(screen, "cboDraw").SelectedIndex = 0;
+            Assert.Equal(new[] { "春节-二等奖-1", "春节-二等奖-2" }, Listed(grid));
             Assert.Equal(new[] { "AwardsContent", "DrawNo", "ID", "Note", "Status", "UserName" },
                 grid.dataGridView1.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).Select(c => c.Name).OrderBy(c => c));
         }
@@ -161,6 +164,9 @@ namespace LuckyDraw.Tests
             Assert.Equal(new[] { "年会-二等奖-1", "年会-二等奖-2" }, Listed(grid));
             tree.SelectedNode = tree.Nodes[0];
             Assert.Equal(new[] { "年会-一等奖-1", "年会-一等奖-2", "年会-二等奖-1", "年会-二等奖-2" }, Listed(grid));
+            Ui.Get<ComboBox>(screen, "comboBox_drawDate").SelectedIndex = 0;
+            Assert.All(tree.Nodes[0].Nodes.Cast<TreeNode>(), n => Assert.Equal(spring.ID, ((DrawAwardInfo)n.Tag).DrawDesc_ID));
+            Assert.Equal(new[] { "春节-一等奖-1", "春节-一等奖-2", "春节-二等奖-1", "春节-二等奖-2" }, Listed(grid));
             Assert.Equal(new[] { "AwardsContent", "AwardsType", "DrawNo", "ID", "Note", "ObtainTime", "Status", "UserName" },
                 grid.dataGridView1.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).Select(c => c.Name).OrderBy(c => c));
         }
