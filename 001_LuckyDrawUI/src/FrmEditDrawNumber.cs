@@ -78,6 +78,7 @@ namespace LuckyDrawUI
 
                     txtCode.Text = infoEntity.DrawNo;
                     txtName.Text = infoEntity.UserName;                    
+                    txtNote.Text = infoEntity.Note;
                 }
             }
         }

@@ -216,6 +216,7 @@ namespace LuckyDraw.Tests
             SelectRows("001");
             Ui.Run(() => Ui.Click(screen, "btnEditNumber"), Number("009"));
             Assert.Equal(new[] { "009" }, Listed());
+            Assert.Equal("财务部", BLLFactory<DrawNumber>.Instance.GetAll().Single().Note);
 
             SelectRows("009");
             Ui.Run(() => Ui.Click(screen, "btnEditNumber"), f =>
