@@ -198,7 +198,10 @@ namespace MELNEMEX.Framework.ControlUtil
         public virtual List<T> FindWithPager(string condition, PagerInfo info)
         {
             info.RecordCount = GetRecordCount(condition);
-            return Query(SelectSql(condition) + " LIMIT @p0 OFFSET @p1", info.PageSize, (Math.Max(info.CurrentPageIndex, 1) - 1) * info.PageSize);
+            // 记录数变少时，当前页回到最后一页
+            int lastPage = Math.Max(1, (info.RecordCount + info.PageSize - 1) / info.PageSize);
+            info.CurrentPageIndex = Math.Max(1, Math.Min(info.CurrentPageIndex, lastPage));
+            return Query(SelectSql(condition) + " LIMIT @p0 OFFSET @p1", info.PageSize, (info.CurrentPageIndex - 1) * info.PageSize);
         }
 
         public virtual int GetRecordCount(string condition)

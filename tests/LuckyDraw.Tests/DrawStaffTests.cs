@@ -82,12 +82,11 @@ namespace LuckyDraw.Tests
             Assert.Equal(5, Grid.Rows.Count);
             Ui.Button(Pager, "下一页").PerformClick();
             Assert.Equal(2, Pager.PagerInfo.CurrentPageIndex);
-            Ui.Button(Pager, "首页").PerformClick();
-            Assert.Equal(20, Grid.Rows.Count);
 
             Search("tb_UserName", "员工1");
             Ui.Call(screen, "tb_KeyUp", null, new KeyEventArgs(Keys.Return));
             Assert.Equal(10, Grid.Rows.Count);
+            Assert.Equal(1, Pager.PagerInfo.CurrentPageIndex);
             Search("tb_Sex", "女");
             Ui.Click(screen, "btn_query");
             Assert.Equal(new[] { "员工11", "员工13", "员工15", "员工17", "员工19" }, Listed());
