@@ -79,12 +79,18 @@ namespace MELNEMEX.Framework.Commons
 
         public static DialogResult ShowYesNoAndTips(string message)
         {
-            return MessageBox.Show(message, "提示信息", MessageBoxButtons.YesNo, MessageBoxIcon.Information);
+            return YesNo(MessageBox.Show(message, "提示信息", MessageBoxButtons.YesNo, MessageBoxIcon.Information));
         }
 
         public static DialogResult ShowYesNoAndWarning(string message)
         {
-            return MessageBox.Show(message, "警告信息", MessageBoxButtons.YesNo, MessageBoxIcon.Warning);
+            return YesNo(MessageBox.Show(message, "警告信息", MessageBoxButtons.YesNo, MessageBoxIcon.Warning));
+        }
+
+        // Mono 下用 Esc 关闭的是/否对话框返回 Cancel：只有选了“是”才算 Yes，其余都是 No
+        private static DialogResult YesNo(DialogResult result)
+        {
+            return result == DialogResult.Yes ? DialogResult.Yes : DialogResult.No;
         }
     }
 
