@@ -199,8 +199,7 @@ namespace MELNEMEX.Framework.ControlUtil
         {
             info.RecordCount = GetRecordCount(condition);
             // 记录数变少时，当前页回到最后一页
-            int lastPage = Math.Max(1, (info.RecordCount + info.PageSize - 1) / info.PageSize);
-            info.CurrentPageIndex = Math.Max(1, Math.Min(info.CurrentPageIndex, lastPage));
+            info.CurrentPageIndex = Math.Max(1, Math.Min(info.CurrentPageIndex, info.PageCount));
             return Query(SelectSql(condition) + " LIMIT @p0 OFFSET @p1", info.PageSize, (info.CurrentPageIndex - 1) * info.PageSize);
         }
 

@@ -19,6 +19,14 @@ namespace MELNEMEX.Pager.Entity
         public int CurrentPageIndex = 1;
         public int PageSize = 20;
         public int RecordCount;
+
+        /// <summary>
+        /// 总页数，至少1页
+        /// </summary>
+        public int PageCount
+        {
+            get { return Math.Max(1, (RecordCount + PageSize - 1) / PageSize); }
+        }
     }
 
     public enum SqlOperator
@@ -196,18 +204,13 @@ namespace MELNEMEX.Pager.WinControl
             get { return pagerInfo; }
         }
 
-        private int PageCount
-        {
-            get { return Math.Max(1, (pagerInfo.RecordCount + pagerInfo.PageSize - 1) / pagerInfo.PageSize); }
-        }
-
         public WinGridViewPager()
         {
             var bar = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 30 };
             bar.Controls.Add(PageButton("首页", () => 1));
             bar.Controls.Add(PageButton("上一页", () => pagerInfo.CurrentPageIndex - 1));
             bar.Controls.Add(PageButton("下一页", () => pagerInfo.CurrentPageIndex + 1));
-            bar.Controls.Add(PageButton("末页", () => PageCount));
+            bar.Controls.Add(PageButton("末页", () => pagerInfo.PageCount));
             bar.Controls.Add(lblPage);
             Controls.Add(bar);
         }
@@ -217,7 +220,7 @@ namespace MELNEMEX.Pager.WinControl
             var button = new Button { Text = text, AutoSize = true };
             button.Click += (s, e) =>
             {
-                int target = Math.Max(1, Math.Min(PageCount, page()));
+                int target = Math.Max(1, Math.Min(pagerInfo.PageCount, page()));
                 if (target == pagerInfo.CurrentPageIndex) return;
                 pagerInfo.CurrentPageIndex = target;
                 if (OnPageChanged != null) OnPageChanged(this, EventArgs.Empty);
@@ -231,7 +234,7 @@ namespace MELNEMEX.Pager.WinControl
             set
             {
                 base.DataSource = value;
-                lblPage.Text = string.Format("第 {0} / {1} 页，共 {2} 条", pagerInfo.CurrentPageIndex, PageCount, pagerInfo.RecordCount);
+                lblPage.Text = string.Format("第 {0} / {1} 页，共 {2} 条", pagerInfo.CurrentPageIndex, pagerInfo.PageCount, pagerInfo.RecordCount);
             }
         }
     }
