@@ -227,7 +227,10 @@ namespace LuckyDrawUI
         /// </summary>
         private void comboBox_drawDate_SelectedIndexChanged(object sender, EventArgs e)
         {
-            DrawDesc_ID = CListItem.GetComboBoxValue(comboBox_drawDate);
+            // 加载时选中的就是当前抽奖，不必重新加载
+            string drawDescId = CListItem.GetComboBoxValue(comboBox_drawDate);
+            if (drawDescId == DrawDesc_ID) return;
+            DrawDesc_ID = drawDescId;
             LoadAwardsTree();
             LoadDrawResults();
         }

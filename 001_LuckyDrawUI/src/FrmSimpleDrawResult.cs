@@ -231,7 +231,10 @@ namespace LuckyDrawUI
         /// </summary>
         private void cboDraw_SelectedIndexChanged(object sender, EventArgs e)
         {
-            DrawDesc_ID = CListItem.GetComboBoxValue(cboDraw);
+            // 加载时选中的就是当前抽奖，不必重新加载
+            string drawDescId = CListItem.GetComboBoxValue(cboDraw);
+            if (drawDescId == DrawDesc_ID) return;
+            DrawDesc_ID = drawDescId;
             WinGridViewRefresh();
         }
 
