@@ -103,7 +103,7 @@ namespace LuckyDrawUI
                     EscapeSql(info.DrawDesc_ID), EscapeSql(info.AwardsType));
                 int lngResultAwardsNum = BLLFactory<DrawResult>.Instance.GetRecordCount(cond_resultNum);
 
-                string text = string.Format("{0}", info.AwardsType, lngResultAwardsNum);
+                string text = string.Format("{0}({1})", info.AwardsType, lngResultAwardsNum);
                 TreeNode awardNode = new TreeNode(text);
                 awardNode.Tag = info;
                 node.Nodes.Add(awardNode);

@@ -140,7 +140,7 @@ namespace LuckyDraw.Tests
             {
                 Assert.IsType<FrmDrawResult>(f);
                 Assert.Equal("春节", Ui.Get<ComboBox>(f, "comboBox_drawDate").SelectedItem.ToString());
-                Assert.Equal(new[] { "一等奖", "二等奖" }, Ui.Get<TreeView>(f, "treeView1").Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text));
+                Assert.Equal(new[] { "一等奖(2)", "二等奖(2)" }, Ui.Get<TreeView>(f, "treeView1").Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text));
             });
             Assert.Empty(seen);
         }
@@ -201,7 +201,7 @@ namespace LuckyDraw.Tests
 
             BLLFactory<DrawAward>.Instance.Insert(new DrawAwardInfo { ID = Guid.NewGuid().ToString(), DrawDesc_ID = annual.ID, AwardsType = "三等奖", EditTime = DateTime.Now });
             Ui.Get<ToolStripMenuItem>(screen, "_reflashToolStripMenuItem").PerformClick();
-            Assert.Equal(new[] { "一等奖", "二等奖", "三等奖" }, tree.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text));
+            Assert.Equal(new[] { "一等奖(1)", "二等奖(2)", "三等奖(0)" }, tree.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text));
         }
 
         [Fact]
