@@ -109,8 +109,8 @@ namespace LuckyDrawUI
         {
             infoEntity.DrawNo = txtCode.Text.Trim();
             infoEntity.DrawDesc_ID = txtDictType.Tag.ToString();
-            // StaffInfo is set only by the member picker; without a pick, the entity keeps its
-            // existing participant fields.
+            // StaffInfo is set by the member picker and dropped by Clear; without a pick, the
+            // entity keeps its existing participant fields.
             if (StaffInfo != null)
             {
                 infoEntity.UserName = StaffInfo.UserName;
@@ -282,7 +282,8 @@ namespace LuckyDrawUI
                     ProcessDataSaved(this.btnClear, null);
                     #endregion
                 }
-                // Reloads the form so the emptied name shows.
+                // Drops the picked member and reloads the form so the emptied name shows.
+                StaffInfo = null;
                 DisplayData();
             }
         }
