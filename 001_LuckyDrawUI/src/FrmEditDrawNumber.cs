@@ -146,7 +146,7 @@ namespace LuckyDrawUI
                 #region 编辑信息
                 // Quotes are doubled to keep the values inside SQL literals, e.g. O'1 becomes
                 // O''1; the record's own ID is excluded so keeping its number is not a duplicate.
-                string SqlStr = string.Format("DrawNo='{0}' and ID<>'{1}'", txtCode.Text.Replace("'", "''"), this.ID.Replace("'", "''"));
+                string SqlStr = string.Format("DrawNo='{0}' and ID<>'{1}'", txtCode.Text.Trim().Replace("'", "''"), this.ID.Replace("'", "''"));
                 bool isExist = BLLFactory<DrawNumber>.Instance.IsExistRecord(SqlStr);
                 if (isExist)
                 {
