@@ -56,6 +56,7 @@ namespace LuckyDrawUI
                 // Reloads the grid only when the dialog reports a save.
                 frm.OnDataSaved += new EventHandler(frm_OnDataSaved);
                 frm.ShowDialog();
+                frm.Dispose();
 
             }
         }

@@ -83,6 +83,7 @@ namespace LuckyDrawUI
             // Reloads the list after the status dialog saves, so status changes appear right away.
             frmSet.OnDataSaved += new EventHandler(frmSet_OnDataSaved);
             frmSet.ShowDialog();
+            frmSet.Dispose();
         }
 
         void frmSet_OnDataSaved(object sender, EventArgs e)
@@ -242,6 +243,7 @@ namespace LuckyDrawUI
         {
             FrmDrawResult frm = new FrmDrawResult();
             frm.ShowDialog();
+            frm.Dispose();
         }
 
     }
