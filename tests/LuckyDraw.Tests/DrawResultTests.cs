@@ -94,7 +94,9 @@ namespace LuckyDraw.Tests
         {
             Db.Reset();
             Ui.Get<MenuStrip>(main, "menuStrip1").Items[2].PerformClick();
-            Assert.Empty(Ui.Get<ComboBox>(Ui.Open<FrmSimpleDrawResult>(), "cboDraw").Items);
+            var screen = Ui.Open<FrmSimpleDrawResult>();
+            Assert.Empty(Ui.Get<ComboBox>(screen, "cboDraw").Items);
+            Assert.Equal("中奖列表:", Ui.Get<Label>(screen, "lblResult").Text);
         }
 
         [Fact]
