@@ -43,9 +43,9 @@ namespace LuckyDrawUI
         /// <summary>
         /// 删除中奖者
         /// </summary>
+        /// <param name="sender"></param>
         /// <param name="e"></param>
-        /// <param name="o"></param>
-        void winGridViewPager1_OnDeleteSelected(object e, EventArgs o)
+        void winGridViewPager1_OnDeleteSelected(object sender, EventArgs e)
         {
             if (MessageUtil.ShowYesNoAndTips("注意:确认删除该中奖人员吗？") == DialogResult.No)
             {
@@ -67,7 +67,7 @@ namespace LuckyDrawUI
             WinGridViewRefresh();
         }
 
-        void winGridViewPager1_OnEditSelected(object e, EventArgs o)
+        void winGridViewPager1_OnEditSelected(object sender, EventArgs e)
         {
 
             DataGridView dgv = winGridViewPager1.dataGridView1;
@@ -109,7 +109,7 @@ namespace LuckyDrawUI
         }
 
 
-        void winGridViewPager1_OnRefresh(object e, EventArgs o)
+        void winGridViewPager1_OnRefresh(object sender, EventArgs e)
         {
             WinGridViewRefresh();
         }
@@ -156,13 +156,13 @@ namespace LuckyDrawUI
             return value == null ? null : value.Replace("'", "''");
         }
 
-        void dtv_TreeNodeMouseClick(object e, TreeViewEventArgs o)
+        void dtv_TreeNodeMouseClick(object sender, TreeViewEventArgs e)
         {
             WinGridViewRefresh();
         }
 
 
-        private void FrmSimpleDrawResult_Load(object e, EventArgs o)
+        private void FrmSimpleDrawResult_Load(object sender, EventArgs e)
         {
             // Keeps the designer from calling the data layer when it loads the form.
             if (DesignMode == false)
