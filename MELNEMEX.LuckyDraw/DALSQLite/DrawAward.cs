@@ -51,10 +51,8 @@ namespace MELNEMEX.LuckyDraw.DALSQLite
         }
 
 
-        protected override Hashtable GetHashByEntity(DrawAwardInfo obj)
+        protected override Hashtable GetHashByEntity(DrawAwardInfo model)
         {
-            DrawAwardInfo model = obj;
-
             Hashtable ht = new Hashtable();
             // ID is written as given; DrawAwardInfo makes no GUID, so the caller must set it.
             ht.Add("ID", model.ID);

@@ -49,10 +49,8 @@ namespace MELNEMEX.LuckyDraw.DALSQLite
         }
 
 
-        protected override Hashtable GetHashByEntity(DrawDescInfo obj)
+        protected override Hashtable GetHashByEntity(DrawDescInfo model)
         {
-            DrawDescInfo model = obj;
-
             Hashtable ht = new Hashtable();
             // Each key is a column name; adding a property means adding it both here and in
             // DataReaderToEntity.

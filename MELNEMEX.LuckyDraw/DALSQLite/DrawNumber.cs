@@ -54,10 +54,8 @@ namespace MELNEMEX.LuckyDraw.DALSQLite
         }
 
 
-        protected override Hashtable GetHashByEntity(DrawNumberInfo obj)
+        protected override Hashtable GetHashByEntity(DrawNumberInfo model)
         {
-            DrawNumberInfo model = obj;
-
             Hashtable ht = new Hashtable();
             // Keys are the column names for insert and update and must match those read above.
             ht.Add("ID", model.ID);

@@ -57,10 +57,8 @@ namespace MELNEMEX.LuckyDraw.DALSQLite
         }
 
 
-        protected override Hashtable GetHashByEntity(DrawResultInfo obj)
+        protected override Hashtable GetHashByEntity(DrawResultInfo model)
         {
-            DrawResultInfo model = obj;
-
             Hashtable ht = new Hashtable();
             // Keys must match the column names read in DataReaderToEntity, or writes and reads go
             // to different columns.

@@ -56,10 +56,8 @@ namespace MELNEMEX.LuckyDraw.DALSQLite
         }
 
 
-        protected override Hashtable GetHashByEntity(DrawStaffInfo obj)
+        protected override Hashtable GetHashByEntity(DrawStaffInfo model)
         {
-            DrawStaffInfo model = obj;
-
             Hashtable ht = new Hashtable();
             // The keys here are the column names used for insert and update; they must match the
             // names read in DataReaderToEntity.
