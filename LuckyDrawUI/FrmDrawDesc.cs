@@ -275,7 +275,7 @@ namespace LuckyDrawUI
                     {
                         // These calls run one after another. An exception at any step skips the
                         // remaining steps and the tree refresh.
-                        BLLFactory<DrawDesc>.Instance.Delete(id.ToString());
+                        BLLFactory<DrawDesc>.Instance.Delete(id);
                         BLLFactory<DrawAward>.Instance.DeleteByCondition(condition);
                         BLLFactory<DrawResult>.Instance.DeleteByCondition(condition);
                         init_tree();

@@ -205,8 +205,7 @@ namespace LuckyDrawUI
             List<DrawDescInfo> dl = BLLFactory<DrawDesc>.Instance.GetAll();
             foreach (DrawDescInfo d in dl)
             {
-                DrawDescInfo info = d;
-                comboBox_drawDate.Items.Add(new CListItem(info.DrawName, info.ID));
+                comboBox_drawDate.Items.Add(new CListItem(d.DrawName, d.ID));
             }
             // When the caller has not set a draw, the latest draw is used; if there is none,
             // DrawDesc_ID stays empty.

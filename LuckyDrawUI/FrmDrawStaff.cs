@@ -282,8 +282,6 @@ namespace LuckyDrawUI
         /// </summary>
         private bool OnDataSave(System.Data.DataRow data)
         {
-            bool IsOk = false;
-            bool HasError = false; 
             DrawStaffInfo item = new DrawStaffInfo();
 
             // These headers must match the template columns exactly. A missing column makes the
@@ -298,8 +296,7 @@ namespace LuckyDrawUI
 
             // No duplicate check is made here, so importing the same file twice inserts the rows
             // again.
-            IsOk = BLLFactory<DrawStaff>.Instance.Insert(item);
-            return IsOk;
+            return BLLFactory<DrawStaff>.Instance.Insert(item);
         }
 
         /// <summary>
