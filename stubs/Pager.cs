@@ -159,8 +159,7 @@ namespace MELNEMEX.Pager.WinControl
             if (AppendedMenu == null) return;
             foreach (ToolStripItem item in AppendedMenu.Items)
             {
-                ToolStripItem appended = item;
-                items.Add(appended.Text, appended.Image, (s, e) => appended.PerformClick());
+                items.Add(item.Text, item.Image, (s, e) => item.PerformClick());
             }
         }
 
