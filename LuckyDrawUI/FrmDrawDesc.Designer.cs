@@ -322,7 +322,7 @@ namespace LuckyDrawUI
             this.Name = "FrmDrawDesc";
             this.Text = "幸运抽奖小工具";
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FrmDrawDesc_FormClosing);
-            this.Load += new System.EventHandler(this.FrmCategory_Load);
+            this.Load += new System.EventHandler(this.FrmDrawDesc_Load);
             this.splitContainer1.Panel1.ResumeLayout(false);
             this.splitContainer1.Panel2.ResumeLayout(false);
             this.splitContainer1.Panel2.PerformLayout();

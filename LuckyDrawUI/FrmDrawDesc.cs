@@ -31,7 +31,7 @@ namespace LuckyDrawUI
         }
 
 
-        private void FrmCategory_Load(object sender, EventArgs e)
+        private void FrmDrawDesc_Load(object sender, EventArgs e)
         {
             // Load also fires inside the designer, where the business layer calls below cannot
             // run.
