@@ -128,9 +128,9 @@ namespace LuckyDrawUI
                 return;
             }
             FrmEditDrawNumber frmEdit = new FrmEditDrawNumber();
-            frmEdit.txtDictType.Text = lblShowCate.Text;
+            frmEdit.txtDrawDesc.Text = lblShowCate.Text;
             // The Tag carries the event ID, and the text is only the display name.
-            frmEdit.txtDictType.Tag = lblShowCate.Tag;
+            frmEdit.txtDrawDesc.Tag = lblShowCate.Tag;
             frmEdit.LoginID = LoginID;
             frmEdit.OnDataSaved += (o, e1) =>
             {

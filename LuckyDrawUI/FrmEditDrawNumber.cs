@@ -69,12 +69,12 @@ namespace LuckyDrawUI
                 if (infoEntity != null)
                 {
                     DrawDescInfo descInfo = BLLFactory<DrawDesc>.Instance.FindByID(infoEntity.DrawDesc_ID);
-                    txtDictType.Text = descInfo.DrawName;
+                    txtDrawDesc.Text = descInfo.DrawName;
                     // The Tag holds the draw ID that SaveEntity stores; in add mode the caller
                     // must set it before saving, as SaveEntity calls Tag.ToString().
-                    txtDictType.Tag = descInfo.ID;
+                    txtDrawDesc.Tag = descInfo.ID;
                     // Locked in edit mode, so a number stays in its draw.
-                    txtDictType.Enabled = false;
+                    txtDrawDesc.Enabled = false;
 
                     txtCode.Text = infoEntity.DrawNo;
                     txtName.Text = infoEntity.UserName;                    
@@ -108,7 +108,7 @@ namespace LuckyDrawUI
         private void SaveEntity(DrawNumberInfo infoEntity)
         {
             infoEntity.DrawNo = txtCode.Text.Trim();
-            infoEntity.DrawDesc_ID = txtDictType.Tag.ToString();
+            infoEntity.DrawDesc_ID = txtDrawDesc.Tag.ToString();
             // StaffInfo is set by the member picker and dropped by Clear; without a pick, the
             // entity keeps its existing participant fields.
             if (StaffInfo != null)
@@ -312,7 +312,7 @@ namespace LuckyDrawUI
             this.labAccount = new System.Windows.Forms.Label();
             this.txtNote = new System.Windows.Forms.TextBox();
             this.labPassWord = new System.Windows.Forms.Label();
-            this.txtDictType = new System.Windows.Forms.TextBox();
+            this.txtDrawDesc = new System.Windows.Forms.TextBox();
             this.txtName = new System.Windows.Forms.TextBox();
             this.txtCode = new System.Windows.Forms.TextBox();
             this.btnY = new System.Windows.Forms.Button();
@@ -333,7 +333,7 @@ namespace LuckyDrawUI
             this.grpMainForm.Controls.Add(this.labAccount);
             this.grpMainForm.Controls.Add(this.txtNote);
             this.grpMainForm.Controls.Add(this.labPassWord);
-            this.grpMainForm.Controls.Add(this.txtDictType);
+            this.grpMainForm.Controls.Add(this.txtDrawDesc);
             this.grpMainForm.Controls.Add(this.txtName);
             this.grpMainForm.Controls.Add(this.txtCode);
             this.grpMainForm.Location = new System.Drawing.Point(11, 12);
@@ -412,15 +412,15 @@ namespace LuckyDrawUI
             this.labPassWord.TabIndex = 35;
             this.labPassWord.Text = "备注:";
             //
-            // txtDictType
+            // txtDrawDesc
             //
-            this.txtDictType.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)
+            this.txtDrawDesc.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)
                         | System.Windows.Forms.AnchorStyles.Right)));
-            this.txtDictType.Enabled = false;
-            this.txtDictType.Location = new System.Drawing.Point(82, 21);
-            this.txtDictType.Name = "txtDictType";
-            this.txtDictType.Size = new System.Drawing.Size(457, 21);
-            this.txtDictType.TabIndex = 0;
+            this.txtDrawDesc.Enabled = false;
+            this.txtDrawDesc.Location = new System.Drawing.Point(82, 21);
+            this.txtDrawDesc.Name = "txtDrawDesc";
+            this.txtDrawDesc.Size = new System.Drawing.Size(457, 21);
+            this.txtDrawDesc.TabIndex = 0;
             // 
             // txtName
             // 
@@ -526,7 +526,7 @@ namespace LuckyDrawUI
         /// <summary>
         /// 类别
         /// </summary>
-        public System.Windows.Forms.TextBox txtDictType;
+        public System.Windows.Forms.TextBox txtDrawDesc;
         /// <summary>
         /// 继续保存
         /// </summary>
