@@ -307,11 +307,11 @@ namespace LuckyDrawUI
             this.grpMainForm = new System.Windows.Forms.GroupBox();
             this.btnClear = new System.Windows.Forms.Button();
             this.btnSelStaff = new System.Windows.Forms.Button();
-            this.labPosition = new System.Windows.Forms.Label();
-            this.labStaffName = new System.Windows.Forms.Label();
-            this.labAccount = new System.Windows.Forms.Label();
+            this.labName = new System.Windows.Forms.Label();
+            this.labCode = new System.Windows.Forms.Label();
+            this.labDrawDesc = new System.Windows.Forms.Label();
             this.txtNote = new System.Windows.Forms.TextBox();
-            this.labPassWord = new System.Windows.Forms.Label();
+            this.labNote = new System.Windows.Forms.Label();
             this.txtDrawDesc = new System.Windows.Forms.TextBox();
             this.txtName = new System.Windows.Forms.TextBox();
             this.txtCode = new System.Windows.Forms.TextBox();
@@ -328,11 +328,11 @@ namespace LuckyDrawUI
                         | System.Windows.Forms.AnchorStyles.Right)));
             this.grpMainForm.Controls.Add(this.btnClear);
             this.grpMainForm.Controls.Add(this.btnSelStaff);
-            this.grpMainForm.Controls.Add(this.labPosition);
-            this.grpMainForm.Controls.Add(this.labStaffName);
-            this.grpMainForm.Controls.Add(this.labAccount);
+            this.grpMainForm.Controls.Add(this.labName);
+            this.grpMainForm.Controls.Add(this.labCode);
+            this.grpMainForm.Controls.Add(this.labDrawDesc);
             this.grpMainForm.Controls.Add(this.txtNote);
-            this.grpMainForm.Controls.Add(this.labPassWord);
+            this.grpMainForm.Controls.Add(this.labNote);
             this.grpMainForm.Controls.Add(this.txtDrawDesc);
             this.grpMainForm.Controls.Add(this.txtName);
             this.grpMainForm.Controls.Add(this.txtCode);
@@ -364,32 +364,32 @@ namespace LuckyDrawUI
             this.btnSelStaff.UseVisualStyleBackColor = true;
             this.btnSelStaff.Click += new System.EventHandler(this.btnSelStaff_Click);
             // 
-            // labPosition
+            // labName
             // 
-            this.labPosition.AutoSize = true;
-            this.labPosition.Location = new System.Drawing.Point(225, 57);
-            this.labPosition.Name = "labPosition";
-            this.labPosition.Size = new System.Drawing.Size(53, 12);
-            this.labPosition.TabIndex = 40;
-            this.labPosition.Text = "成员姓名:";
+            this.labName.AutoSize = true;
+            this.labName.Location = new System.Drawing.Point(225, 57);
+            this.labName.Name = "labName";
+            this.labName.Size = new System.Drawing.Size(53, 12);
+            this.labName.TabIndex = 40;
+            this.labName.Text = "成员姓名:";
             // 
-            // labStaffName
+            // labCode
             // 
-            this.labStaffName.AutoSize = true;
-            this.labStaffName.Location = new System.Drawing.Point(22, 57);
-            this.labStaffName.Name = "labStaffName";
-            this.labStaffName.Size = new System.Drawing.Size(53, 12);
-            this.labStaffName.TabIndex = 40;
-            this.labStaffName.Text = "成员编码:";
+            this.labCode.AutoSize = true;
+            this.labCode.Location = new System.Drawing.Point(22, 57);
+            this.labCode.Name = "labCode";
+            this.labCode.Size = new System.Drawing.Size(53, 12);
+            this.labCode.TabIndex = 40;
+            this.labCode.Text = "成员编码:";
             // 
-            // labAccount
+            // labDrawDesc
             // 
-            this.labAccount.AutoSize = true;
-            this.labAccount.Location = new System.Drawing.Point(23, 24);
-            this.labAccount.Name = "labAccount";
-            this.labAccount.Size = new System.Drawing.Size(53, 12);
-            this.labAccount.TabIndex = 38;
-            this.labAccount.Text = "活动　类:";
+            this.labDrawDesc.AutoSize = true;
+            this.labDrawDesc.Location = new System.Drawing.Point(23, 24);
+            this.labDrawDesc.Name = "labDrawDesc";
+            this.labDrawDesc.Size = new System.Drawing.Size(53, 12);
+            this.labDrawDesc.TabIndex = 38;
+            this.labDrawDesc.Text = "活动　类:";
             // 
             // txtNote
             // 
@@ -403,14 +403,14 @@ namespace LuckyDrawUI
             this.txtNote.Size = new System.Drawing.Size(457, 70);
             this.txtNote.TabIndex = 3;
             // 
-            // labPassWord
+            // labNote
             // 
-            this.labPassWord.AutoSize = true;
-            this.labPassWord.Location = new System.Drawing.Point(48, 93);
-            this.labPassWord.Name = "labPassWord";
-            this.labPassWord.Size = new System.Drawing.Size(29, 12);
-            this.labPassWord.TabIndex = 35;
-            this.labPassWord.Text = "备注:";
+            this.labNote.AutoSize = true;
+            this.labNote.Location = new System.Drawing.Point(48, 93);
+            this.labNote.Name = "labNote";
+            this.labNote.Size = new System.Drawing.Size(29, 12);
+            this.labNote.TabIndex = 35;
+            this.labNote.Text = "备注:";
             //
             // txtDrawDesc
             //
@@ -501,15 +501,15 @@ namespace LuckyDrawUI
         /// <summary>
         /// 定义[编码]标签
         /// </summary>
-        private System.Windows.Forms.Label labStaffName;
+        private System.Windows.Forms.Label labCode;
         /// <summary>
         /// 定义类别标签
         /// </summary>
-        private System.Windows.Forms.Label labAccount;
+        private System.Windows.Forms.Label labDrawDesc;
         /// <summary>
         /// 定义[备注]标签
         /// </summary>
-        private System.Windows.Forms.Label labPassWord;
+        private System.Windows.Forms.Label labNote;
         /// <summary>
         /// 定义[备注]输入框
         /// </summary>
@@ -538,7 +538,7 @@ namespace LuckyDrawUI
         /// <summary>
         /// 成员姓名标签
         /// </summary>
-        private System.Windows.Forms.Label labPosition;
+        private System.Windows.Forms.Label labName;
         /// <summary>
         /// 查找成员
         /// </summary>
